@@ -27,7 +27,7 @@ public static class Program
         {
             Input.axes["Horizontal"] = h;
             Input.axes["Vertical"] = v;
-            for (int i = 0; i < System.Math.Round(seconds / Time.deltaTime); i++) Engine.Frame();
+            for (var frames = System.Math.Round(seconds / Time.deltaTime); frames > 0; frames--) Engine.Frame();
             Input.axes.Clear();
         }
         else return "usage: play | menu | move H V SECONDS";

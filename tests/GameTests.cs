@@ -77,11 +77,11 @@ public class GameTests
     {
         for (int level = 0; level < 2; level++)
         {
-            Run("play");
             var snakes = new[] { Snake(2f), Snake(4f) };
             Assert.EndsWith("; Snakes Chased: 2", Run("move 1 0 1"));
             Assert.DoesNotContain(Engine.scene, snakes.Contains);
             Run("menu");
+            Run("play");
         }
     }
 }
