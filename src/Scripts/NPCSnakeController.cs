@@ -83,9 +83,9 @@ public class NPCSnakeController : MonoBehaviour
         }
     }
 
-    private void setDirection(int walk)
+    private void setDirection(int direction)
     {
-        WalkDirection = walk;
+        WalkDirection = direction;
     }
 
     private int ChooseDirection()
